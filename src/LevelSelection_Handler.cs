@@ -1,0 +1,118 @@
+using UnityEngine;
+using System.Collections.Generic;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class AiCareerUpgradeDetails
+{
+	public string AIName= string.Empty;
+	public int AIRankNO;
+	public float AIStamina;
+	public float AIStrength;
+	public float AISpeed;
+	public float AIReflex;
+}
+
+public class LevelSelection_Handler : MonoBehaviour 
+{
+	public GameObject[] LevelTiles;
+	public static LevelSelection_Handler Instance;
+	public AiCareerUpgradeDetails[] AicareerDetails;
+
+	public List<GameObject> AI_Player = new List<GameObject>();
+	public Text mtAIName;
+	public Text mtAIRankNo;
+	public Text mtAIStamina;
+	public Text mtAIStrength;
+	public Text mtAISpeed;
+	public Text mtAIReflex;
+
+	public GameObject AI_SpawnPos;
+	public GameObject StopPos;
+	int AI_Index;
+	int myplayerNo;
+	int totalUnlockedLevels;
+	int AIno;
+
+	void Awake()
+	{
+		Instance =this;
+	}
+
+
+	void OnEnable()
+	{
+
+		// The last chosen opponent is restored from prefs, defaulting to 0; the stats panel still
+		// shows opponent 0.
+		SpawnAI (PlayerPrefs.GetInt("Carrer_AI"));
+		UnlockLevelFunction ();
+		SetAiDetailsFunction(0);
+	}
+	
+	public void OnBtnClick(int AI_Index)
+	{
+		// Saved so the same opponent is shown the next time this screen is enabled.
+		PlayerPrefs.SetInt("Carrer_AI",AI_Index);
+
+		SpawnAI (AI_Index);
+		Debug.Log("INDEXXX NOWWWW"+AI_Index);
+		myplayerNo= AI_Index;
+
+		SetAiDetailsFunction (myplayerNo);
+
+		PlayerDetailsAnimation.Instance.GlitchingEffect ();
+	}
+
+	public void Play()
+	{
+		Application.LoadLevel ("PlayerSelection");
+	}
+
+	void SpawnAI(int index)
+	{
+		// Every AI is reset to the spawn point so the newly active one walks to StopPos from the
+		// start again.
+		for (int i = 0; i < AI_Player.Count ; i++)
+		{
+			AI_Player[i].gameObject.SetActive(false);
+			AI_Player[i].gameObject.transform.position = AI_SpawnPos.transform.position;
+			AI_Player[i].gameObject.transform.rotation = AI_SpawnPos.transform.rotation;
+		}
+		// index must be within AI_Player, otherwise this throws.
+		AI_Player[index].SetActive(true);
+	}
+	
+	void UnlockLevelFunction()
+	{
+		totalUnlockedLevels = PlayerPrefs.GetInt(StaticVaraiables.unlockedLevelStatus);
+		
+		// Every tile starts locked, with the lock image shown and the button disabled.
+		for (int i = 0; i <= LevelTiles.Length - 1; i++)
+		{
+			LevelTiles[i].gameObject.transform.GetChild(0).GetComponent<Image>().enabled = true;
+			LevelTiles[i].gameObject.GetComponent<Button>().interactable = false;
+		}
+		// Tiles 0 through totalUnlockedLevels are unlocked, for example 2 unlocks three tiles.
+		// When the count reaches TotallevelNo, nothing is unlocked here.
+		if (totalUnlockedLevels < StaticVaraiables.TotallevelNo)
+		{
+			for (int i = 0; i <= totalUnlockedLevels ; i++)
+			{
+				LevelTiles[i].gameObject.transform.GetChild(0).GetComponent<Image>().enabled = false;
+				LevelTiles[i].gameObject.GetComponent<Button>().interactable = true;
+			}
+		}
+	}
+
+	public void SetAiDetailsFunction(int MyNO)
+	{
+		// MyNO must be a valid index into AicareerDetails.
+		mtAIName.text = AicareerDetails[MyNO].AIName.ToString ();
+		mtAIRankNo.text = "RANK NO :" + AicareerDetails[MyNO].AIRankNO.ToString ();
+		mtAIStamina.text = AicareerDetails[MyNO].AIStamina.ToString ()+("%").ToString ();
+		mtAIStrength.text = AicareerDetails[MyNO].AIStrength.ToString ()+("%").ToString ();
+		mtAISpeed.text = AicareerDetails[MyNO].AISpeed.ToString ()+("%").ToString ();
+		mtAIReflex.text = AicareerDetails[MyNO].AIReflex.ToString ()+("%").ToString ();
+	}
+}
