@@ -14,11 +14,11 @@ public class ButtonClickAnimation : MonoBehaviour, IPointerUpHandler, IPointerDo
 	
 	public void OnPointerDown (PointerEventData eventData) 
 	{
-		this.transform.localScale = new Vector3(0.95f, 0.95f, 0.95f);
-
-		// The press scale is applied even to disabled buttons; only the tween cleanup is skipped.
+		// A button that takes no input keeps its scale.
 		if (!GetComponent<Image> ().raycastTarget || !GetComponent<Button> ().IsInteractable ())
 						return;
+
+		this.transform.localScale = new Vector3(0.95f, 0.95f, 0.95f);
 
 		// We are doing this cause we do not want to have two tweens at the same time.
 		if(GetComponent<iTween> ())

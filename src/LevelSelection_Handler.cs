@@ -43,11 +43,10 @@ public class LevelSelection_Handler : MonoBehaviour
 	void OnEnable()
 	{
 
-		// The last chosen opponent is restored from prefs, defaulting to 0; the stats panel still
-		// shows opponent 0.
+		// The last chosen opponent is restored from prefs, defaulting to 0, with its stats.
 		SpawnAI (PlayerPrefs.GetInt("Carrer_AI"));
 		UnlockLevelFunction ();
-		SetAiDetailsFunction(0);
+		SetAiDetailsFunction(PlayerPrefs.GetInt("Carrer_AI"));
 	}
 	
 	public void OnBtnClick(int AI_Index)

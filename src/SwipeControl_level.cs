@@ -216,9 +216,8 @@ public class SwipeControl_level : MonoBehaviour
 						mouseStartArea = 0;
 					}
 					
-					// This loop copies element 0 into all the others instead of shifting the
-					// history, so the average tracks the last stored value.
-					for(int i = 1; i < prevSmoothValue.Length; i++)
+					// Shifts the history along from the end, so the average spans the recent values.
+					for(int i = prevSmoothValue.Length - 1; i > 0; i--)
 						prevSmoothValue[i] = prevSmoothValue[i-1];
 					prevSmoothValue[0] = smoothValue;
 				}

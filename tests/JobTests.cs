@@ -60,6 +60,7 @@ public class JobTests
 		Assert.Equal(new[] { false, false, true, false, false }, levels.AI_Player.Select(a => a.activeSelf));
 		Assert.Equal(new[] { true, true, false, false, false }, levels.LevelTiles.Select(t => t.GetComponent<Button>().interactable));
 		Assert.Equal(new[] { false, false, true, true, true }, levels.LevelTiles.Select(t => t.transform.GetChild(0).GetComponent<Image>().enabled));
+		Assert.Equal("Boxer 3", levels.mtAIName.text);
 
 		levels.OnBtnClick(4);
 		Assert.Equal(4, PlayerPrefs.GetInt("Carrer_AI"));
@@ -122,6 +123,10 @@ public class JobTests
 		Assert.Equal(4, StaticVaraiables.CurrentLevelNo);
 		Drag(100f, 400f, 600f, 600f, 600f, 600f, 600f);
 		Assert.Equal(2, StaticVaraiables.CurrentLevelNo);
+
+		// A fling: released while moving, it lands by the average of the last five frames.
+		Drag(900f, 825f, 750f, 675f, 600f);
+		Assert.Equal(4, StaticVaraiables.CurrentLevelNo);
 	}
 
 	[Fact]
@@ -145,6 +150,10 @@ public class JobTests
 		Program.Menu();
 		Engine.Frame(0.01f);
 		ButtonClickAnimation button = Program.PlayButton;
+		button.GetComponent<Button>().interactable = false;
+		button.OnPointerDown(new PointerEventData());
+		Assert.Equal(1f, button.transform.localScale.x);
+		button.GetComponent<Button>().interactable = true;
 		button.OnPointerDown(new PointerEventData());
 		Assert.Equal(0.95f, button.transform.localScale.x);
 		button.OnPointerUp(new PointerEventData());
