@@ -149,7 +149,6 @@ public static class Program
 		levels.OnBtnClick(3);
 		Console.WriteLine("Picked: " + Shown(levels.AI_Player.ToArray()) + ", stats: " + levels.mtAIName.text + " " + levels.mtAIRankNo.text + ", details panel: " + PlayerDetailsAnimation.Instance.GetComponent<Animator>().firedTriggers.Last());
 		Console.WriteLine("Carousel level " + StaticVaraiables.CurrentLevelNo);
-		Input.SetMouse(new Vector3(800f, 300f, 0f), true);
 		for (int x = 800; x >= 400; x -= 100)
 		{
 			Input.SetMouse(new Vector3(x, 300f, 0f), true);
