@@ -104,6 +104,19 @@ public static class Program
 		else Console.WriteLine("   (not in this project)");
 	}
 
+	// Holds the left button through one frame at each x, releases at the last and lets the carousel settle.
+	public static void Drag(params float[] xs)
+	{
+		foreach (float x in xs)
+		{
+			Input.SetMouse(new Vector3(x, 300f, 0f), true);
+			Engine.Frame(1f / 60f);
+		}
+		Input.SetMouse(new Vector3(xs[xs.Length - 1], 300f, 0f), false);
+		Engine.Frame(1f / 60f);
+		Engine.Run(2f);
+	}
+
 	static string Shown(GameObject[] objects) => string.Join(", ", objects.Where(o => o.activeSelf).Select(o => o.name));
 
 	public static void Main()
@@ -149,13 +162,7 @@ public static class Program
 		levels.OnBtnClick(3);
 		Console.WriteLine("Picked: " + Shown(levels.AI_Player.ToArray()) + ", stats: " + levels.mtAIName.text + " " + levels.mtAIRankNo.text + ", details panel: " + PlayerDetailsAnimation.Instance.GetComponent<Animator>().firedTriggers.Last());
 		Console.WriteLine("Carousel level " + StaticVaraiables.CurrentLevelNo);
-		for (int x = 800; x >= 400; x -= 100)
-		{
-			Input.SetMouse(new Vector3(x, 300f, 0f), true);
-			Engine.Frame(1f / 60f);
-		}
-		Input.SetMouse(new Vector3(400f, 300f, 0f), false);
-		Engine.Run(2f);
+		Drag(800f, 700f, 600f, 500f, 400f);
 		Console.WriteLine("Dragged left 400 px: level " + StaticVaraiables.CurrentLevelNo + ", tiles at " + string.Join(" ", Example3DObjectCharacter1.mee.obj.Select(t => t.localPosition)));
 		levels.Play();
 		Loaded();

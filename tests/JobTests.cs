@@ -87,18 +87,6 @@ public class JobTests
 		Assert.Equal(2, ai.GetComponent<Animator>().GetInteger("PS_State"));
 	}
 
-	static void Drag(params float[] xs)
-	{
-		foreach (float x in xs)
-		{
-			Input.SetMouse(new Vector3(x, 300f, 0f), true);
-			Engine.Frame(1f / 60f);
-		}
-		Input.SetMouse(new Vector3(xs[xs.Length - 1], 300f, 0f), false);
-		Engine.Frame(1f / 60f);
-		Engine.Run(2f);
-	}
-
 	[Fact]
 	public void CarouselLaysOutTilesAndSwipesOrStepsToALevel()
 	{
@@ -112,20 +100,20 @@ public class JobTests
 		Assert.Equal(new[] { 1f, 1f, 1f, 0.5f, 0.5f }, tiles.Select(t => t.GetComponent<Image>().color.a));
 
 		// Two levels to the left, held still before the release.
-		Drag(900f, 700f, 400f, 400f, 400f, 400f, 400f, 400f);
+		Program.Drag(900f, 700f, 400f, 400f, 400f, 400f, 400f, 400f);
 		Assert.Equal(4, StaticVaraiables.CurrentLevelNo);
 		Assert.Equal(-1f, tiles[4].localPosition.x, 2);
 
 		SwipeControl_level.Instance.clickEdgeToSwitch = true;
-		Drag(100f);
+		Program.Drag(100f);
 		Assert.Equal(3, StaticVaraiables.CurrentLevelNo);
-		Drag(900f);
+		Program.Drag(900f);
 		Assert.Equal(4, StaticVaraiables.CurrentLevelNo);
-		Drag(100f, 400f, 600f, 600f, 600f, 600f, 600f);
+		Program.Drag(100f, 400f, 600f, 600f, 600f, 600f, 600f);
 		Assert.Equal(2, StaticVaraiables.CurrentLevelNo);
 
 		// A fling: released while moving, it lands by the average of the last five frames.
-		Drag(900f, 825f, 750f, 675f, 600f);
+		Program.Drag(900f, 825f, 750f, 675f, 600f);
 		Assert.Equal(4, StaticVaraiables.CurrentLevelNo);
 	}
 
