@@ -93,10 +93,10 @@ public class LevelSelection_Handler : MonoBehaviour
 			LevelTiles[i].gameObject.GetComponent<Button>().interactable = false;
 		}
 		// Tiles 0 through totalUnlockedLevels are unlocked, for example 2 unlocks three tiles.
-		// When the count reaches TotallevelNo, nothing is unlocked here.
-		if (totalUnlockedLevels < StaticVaraiables.TotallevelNo)
+		// When the count reaches TotallevelNo, every tile is unlocked.
+		if (totalUnlockedLevels <= StaticVaraiables.TotallevelNo)
 		{
-			for (int i = 0; i <= totalUnlockedLevels ; i++)
+			for (int i = 0; i <= totalUnlockedLevels && i < LevelTiles.Length ; i++)
 			{
 				LevelTiles[i].gameObject.transform.GetChild(0).GetComponent<Image>().enabled = false;
 				LevelTiles[i].gameObject.GetComponent<Button>().interactable = true;

@@ -68,6 +68,11 @@ public class JobTests
 		Assert.Equal(levels.AI_SpawnPos.transform.position, levels.AI_Player[4].transform.position);
 		Assert.Equal(new[] { "Boxer 5", "RANK NO :1", "90%", "80%", "80%", "90%" }, new[] { levels.mtAIName, levels.mtAIRankNo, levels.mtAIStamina, levels.mtAIStrength, levels.mtAISpeed, levels.mtAIReflex }.Select(t => t.text));
 		Assert.Equal("Glitch", Assert.Single(PlayerDetailsAnimation.Instance.GetComponent<Animator>().firedTriggers));
+
+		PlayerPrefs.SetInt(StaticVaraiables.unlockedLevelStatus, StaticVaraiables.TotallevelNo);
+		levels.gameObject.SetActive(false);
+		levels.gameObject.SetActive(true);
+		Assert.All(levels.LevelTiles, t => Assert.True(t.GetComponent<Button>().interactable));
 		levels.Play();
 		Assert.Equal("PlayerSelection", Scene);
 	}
