@@ -15,7 +15,7 @@ public class Example3DObjectCharacter1 : MonoBehaviour
 	[SerializeField]
 	private GameObject CameraObj;
 
-	private int totalUnlockedLevel;		private float xx;		private float zz;	private float zz1;		private float yy;	private float sca;
+	private int totalUnlockedLevel;		private float xPos;		private float zScale;	private float zPos;		private float yPos;	private float sca;
 
 	public Sprite[] _lightImage;
 	bool ChangeConfig;
@@ -103,16 +103,16 @@ public class Example3DObjectCharacter1 : MonoBehaviour
 		{
 
 			// Slides every tile left by smoothValue steps so the selected tile sits at minXPos.
-			xx = minXPos + (i * (xDist * (swipeSmoothFactor))) - (swipe.smoothValue * swipeSmoothFactor * (xDist));
+			xPos = minXPos + (i * (xDist * (swipeSmoothFactor))) - (swipe.smoothValue * swipeSmoothFactor * (xDist));
 			// Depth scale falls from 6 at the centre tile to 0 at 4 or more steps away; the x and
-			// y scales are zz/6.
-			zz = 1.5f * (4-Mathf.Clamp (Mathf.Abs(i - swipe.smoothValue), 0, 4));
+			// y scales are zScale/6.
+			zScale = 1.5f * (4-Mathf.Clamp (Mathf.Abs(i - swipe.smoothValue), 0, 4));
 			// Height is 0.4 at the centre and goes down to -0.4 at 2 or more steps away.
-			yy = 0.4f * (1-Mathf.Clamp (Mathf.Abs(i - swipe.smoothValue), 0, 2));
-			zz1 =0.005f * (110-Mathf.Clamp(Mathf.Abs(i - swipe.smoothValue), 0, 4));
+			yPos = 0.4f * (1-Mathf.Clamp (Mathf.Abs(i - swipe.smoothValue), 0, 2));
+			zPos =0.005f * (110-Mathf.Clamp(Mathf.Abs(i - swipe.smoothValue), 0, 4));
 			
-			obj[i].transform.localPosition = new Vector3(xx-1,yy,zz1);
-			obj[i].transform.localScale = new Vector3(zz/6, zz/6,zz);
+			obj[i].transform.localPosition = new Vector3(xPos-1,yPos,zPos);
+			obj[i].transform.localScale = new Vector3(zScale/6, zScale/6,zScale);
 		}
 
 	}
