@@ -30,7 +30,7 @@ public class LevelSelection_Handler : MonoBehaviour
 	public GameObject AI_SpawnPos;
 	public GameObject StopPos;
 	int AI_Index;
-	int myplayerNo;
+	int selectedAI;
 	int totalUnlockedLevels;
 	int AIno;
 
@@ -56,9 +56,9 @@ public class LevelSelection_Handler : MonoBehaviour
 
 		SpawnAI (AI_Index);
 		Debug.Log("INDEXXX NOWWWW"+AI_Index);
-		myplayerNo= AI_Index;
+		selectedAI= AI_Index;
 
-		SetAiDetailsFunction (myplayerNo);
+		SetAiDetailsFunction (selectedAI);
 
 		PlayerDetailsAnimation.Instance.GlitchingEffect ();
 	}
@@ -104,14 +104,14 @@ public class LevelSelection_Handler : MonoBehaviour
 		}
 	}
 
-	public void SetAiDetailsFunction(int MyNO)
+	public void SetAiDetailsFunction(int AI_Index)
 	{
-		// MyNO must be a valid index into AicareerDetails.
-		mtAIName.text = AicareerDetails[MyNO].AIName.ToString ();
-		mtAIRankNo.text = "RANK NO :" + AicareerDetails[MyNO].AIRankNO.ToString ();
-		mtAIStamina.text = AicareerDetails[MyNO].AIStamina.ToString ()+("%").ToString ();
-		mtAIStrength.text = AicareerDetails[MyNO].AIStrength.ToString ()+("%").ToString ();
-		mtAISpeed.text = AicareerDetails[MyNO].AISpeed.ToString ()+("%").ToString ();
-		mtAIReflex.text = AicareerDetails[MyNO].AIReflex.ToString ()+("%").ToString ();
+		// AI_Index must be a valid index into AicareerDetails.
+		mtAIName.text = AicareerDetails[AI_Index].AIName.ToString ();
+		mtAIRankNo.text = "RANK NO :" + AicareerDetails[AI_Index].AIRankNO.ToString ();
+		mtAIStamina.text = AicareerDetails[AI_Index].AIStamina.ToString ()+"%";
+		mtAIStrength.text = AicareerDetails[AI_Index].AIStrength.ToString ()+"%";
+		mtAISpeed.text = AicareerDetails[AI_Index].AISpeed.ToString ()+"%";
+		mtAIReflex.text = AicareerDetails[AI_Index].AIReflex.ToString ()+"%";
 	}
 }
